@@ -10,7 +10,7 @@ namespace Intel.SSR.Data.Intec.Tests
         [Fact]
         public void GetProperties_ListsNewDeviceDefaultsInDisplayOrder()
         {
-            List<KeyValuePair<string, string>> properties = new IntecDevice().GetProperties();
+            IntecDevice device = new IntecDevice();
 
             Assert.Equal(new[]
             {
@@ -20,8 +20,8 @@ namespace Intel.SSR.Data.Intec.Tests
                 new KeyValuePair<string, string>("Intec S/N", ""),
                 new KeyValuePair<string, string>("DeviceType", "UNKNOWN"),
                 new KeyValuePair<string, string>("Operation mode", "UNKNOWN"),
-            }, properties);
-            Assert.Empty(new IntecDevice().Childs);
+            }, device.GetProperties());
+            Assert.Empty(device.Childs);
         }
 
         [Fact]
