@@ -155,8 +155,8 @@ namespace Intel.SSR.Data.Intec
 
             if (!(obj is IntecDevice))
             {
-                // Anything that is not an IntecDevice, including null, sorts before this one.
-                return -1;
+                // Null sorts before this one; anything else that is not an IntecDevice gives -1.
+                return obj == null ? 1 : -1;
             }
 
             IntecDevice other = (IntecDevice)obj;
@@ -169,9 +169,20 @@ namespace Intel.SSR.Data.Intec
                 return 0;
             }
 
-            // There is no ordering; any mismatch returns -1 both ways, so this serves as an
-            // equality test and sorting by it is inconsistent.
-            return -1;
+            // A mismatch orders by Name, Version, DeviceType and DeviceOperationMode, so the
+            // reverse comparison gives the opposite sign and sorting is consistent.
+            int result = string.CompareOrdinal(this.Name, other.Name);
+            if (result == 0)
+            {
+                result = string.CompareOrdinal(this.Version, other.Version);
+            }
+
+            if (result == 0)
+            {
+                result = this.DeviceType.CompareTo(other.DeviceType);
+            }
+
+            return result != 0 ? result : this.DeviceOperationMode.CompareTo(other.DeviceOperationMode);
         }
 
         /// <summary>

@@ -44,9 +44,21 @@ namespace Intel.SSR.Data.Intec.Tests
             IntecDevice device = new IntecDevice("Host", "1.0", IntecUsbDeviceType.IntecH, IntecDeviceOperationMode.NormalOpMode, null);
 
             Assert.Equal(0, unnamed.CompareTo(unnamed));
-            Assert.Equal(-1, device.CompareTo(null));
+            Assert.Equal(1, device.CompareTo(null));
             Assert.Equal(-1, device.CompareTo("Host"));
             Assert.Equal(-1, device.CompareTo(new IntecDevice("Host", "1.0", IntecUsbDeviceType.IntecD, IntecDeviceOperationMode.NormalOpMode, null)));
+        }
+
+        [Fact]
+        public void CompareTo_SortsMismatchesByNameConsistently()
+        {
+            IntecDevice device = new IntecDevice("Host", "1.0", IntecUsbDeviceType.IntecH, IntecDeviceOperationMode.NormalOpMode, null);
+            IntecDevice other = new IntecDevice("Alpha", "1.0", IntecUsbDeviceType.IntecH, IntecDeviceOperationMode.NormalOpMode, null);
+            List<IntecDevice> devices = new List<IntecDevice> { device, other };
+
+            devices.Sort();
+
+            Assert.Equal(new[] { other, device }, devices);
         }
 
         [Fact]
